@@ -1,0 +1,186 @@
+using Newtonsoft.Json;
+using Z.ExtensionMethods;
+
+namespace Obsalin
+{
+    public class AppSettings
+    {
+        public string PhoneFormat { get; set; }= "+374 XX XXXXXX";
+        
+        public string FilterPhoneInitial { get; set; } = "";
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private string username;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private string password;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private bool isSaveOnlyHasPhone;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private int intervalListMin;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private int intervalListMax;
+
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private int intervalNextPageMin;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private int intervalNextPageMax;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private int intervalDetailMin;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private int intervalDetailMax;
+
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private string filterUrls;
+
+        
+
+        public string Username
+        {
+            get
+            {
+                return this.username;
+            }
+            set
+            {
+                this.username = value;
+            }
+        }
+
+        
+
+        
+
+        public string Password {
+            get
+            {
+                return this.password;
+            }
+            set
+            {
+                this.password = value;
+            }
+        }
+
+        
+
+        public bool IsSaveOnlyHasPhone
+        {
+            get
+            {
+                return this.isSaveOnlyHasPhone;
+            }
+            set
+            {
+                this.isSaveOnlyHasPhone = value;
+            }
+        }
+
+        public int IntervalListMin
+        {
+            get
+            {
+                return this.intervalListMin;
+            }
+            set
+            {
+                this.intervalListMin = value;
+            }
+        }
+
+        public int IntervalListMax
+        {
+            get
+            {
+                return this.intervalListMax;
+            }
+            set
+            {
+                this.intervalListMax = value;
+            }
+        }
+
+        public int IntervalNextPageMin
+        {
+            get
+            {
+                return this.intervalNextPageMin;
+            }
+            set
+            {
+                this.intervalNextPageMin = value;
+            }
+        }
+
+        public int IntervalNextPageMax
+        {
+            get
+            {
+                return this.intervalNextPageMax;
+            }
+            set
+            {
+                this.intervalNextPageMax = value;
+            }
+        }
+
+        public int IntervalDetailMin
+        {
+            get
+            {
+                return this.intervalDetailMin;
+            }
+            set
+            {
+                this.intervalDetailMin = value;
+            }
+        }
+
+        public int IntervalDetailMax
+        {
+            get
+            {
+                return this.intervalDetailMax;
+            }
+            set
+            {
+                this.intervalDetailMax = value;
+            }
+        }
+
+        public string FilterUrls
+        {
+            get
+            {
+                return this.filterUrls;
+            }
+            set
+            {
+                this.filterUrls = value;
+            }
+        }
+
+        public AppSettings() : base()
+        {
+
+            this.Username = "";
+            this.Password = "";
+            this.IsSaveOnlyHasPhone = false;
+            this.IntervalListMin = 1;
+            this.IntervalListMax = 5;
+            this.IntervalNextPageMin = 1;
+            this.IntervalNextPageMax = 5;
+            this.IntervalDetailMin = 1;
+            this.IntervalDetailMax = 5;
+            this.FilterUrls = global::Module1.SERT("⟎⟍⟁➂⟂⟞➁⟈⟍⟘⟍➂⟂⟉⟘⟐⟏⟞⟅⟘⟉⟃➂⟏⟃⟁⟐⟈⟃⟙⟎⟀⟉⟏⟀⟅⟏⟇➂⟂⟉⟘⟐⟊⟍⟏⟉⟎⟃⟃⟇➂⟂⟉⟘⟐⟊⟏⟋➁⟍⟜⟅➂⟉⟔⟜⟃⟂⟉⟍➂⟏⟃⟁⟐⟋⟃⟃⟋⟀⟉➁⟍⟂⟍⟀⟕⟘⟅⟏⟟➂⟏⟃⟁⟐⟋⟃⟃⟋⟀⟉⟍⟈⟟⟉⟞⟚⟅⟏⟉⟟➂⟏⟃⟁⟐⟋⟃⟃⟋⟀⟉⟟⟕⟂⟈⟅⟏⟍⟘⟅⟃⟂➂⟏⟃⟁⟐⟋⟃⟃⟋⟀⟉⟙⟟⟉⟞⟏⟃⟂⟘⟉⟂⟘➂⟏⟃⟁⟐⟋⟟⟘⟍⟘⟅⟏➂⟏⟃⟁⟐⟁⟋⟅⟈➂⟏⟃⟁⟐⟘⟅⟇⟘⟃⟇➂⟏⟃⟁⟐⟘⟞⟍⟏⟇⟅⟂⟋➂⟃⟀⟔➁⟟⟘➂⟏⟃⟁⟐⟛⟖⟞⟇⟘➂⟏⟃⟁⟐⟋⟃➂⟉⟞⟃➁⟍⟈⟚⟉⟞⟘⟅⟟⟅⟂⟋➂⟏⟃⟁⟐⟋⟃➂⟉⟞⟃➁⟍⟈⟚⟉⟞⟘⟅⟟⟅⟂⟋➂⟏⟃⟁➃⟉⟍⟏⟘⟞⟀➂⟋⟃⟐⟅➂⟎⟂⟋⟜⟞⟁➂⟏⟃⟁⟐⟎⟃⟂⟋⟍⟏⟍⟁⟟➂⟏⟃⟁⟐⟟⟘⟍⟘⟅⟏➂⟉⟍⟎⟅⟈⟟➂⟏⟃⟁", 587278252); 
+}
+        
+    }
+}
