@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Sunny.UI;
+using Z.ExtensionMethods;
 namespace Obsalin
 {
     public partial class FrmDalneVexSetting : UIEditForm
