@@ -1,5 +1,6 @@
 // Stand-in for the SunnyUI controls library (not served by NuGet here): thin WinForms subclasses,
 // an edit dialog with OK and Cancel, and the shared-config base.
+using System.Text;
 using System.Windows.Forms;
 
 namespace Sunny.UI
@@ -25,7 +26,24 @@ namespace Sunny.UI
 
     public class UITextBox : TextBox { }
 
-    public class UILabel : Label { }
+    /// <summary>
+    /// Keeps its exact text; Mono's X11 driver, which refuses a window text with a lone surrogate (the
+    /// hidden strings hold some while Module1.SERT returns them unchanged), gets a UTF-8-safe copy.
+    /// </summary>
+    public class UILabel : Label
+    {
+        private string text = "";
+
+        public override string Text
+        {
+            get { return text; }
+            set
+            {
+                text = value ?? "";
+                base.Text = Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(text));
+            }
+        }
+    }
 
     public class UISymbolButton : Button { }
 
