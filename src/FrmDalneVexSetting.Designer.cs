@@ -190,6 +190,7 @@ namespace Obsalin
             this.ClientSize = new System.Drawing.Size(500, 505);
             this.Controls.Add(this.Tab1);
             this.Name = "FrmDalneVexSetting";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDalneVexSetting_FormClosing);
             this.Load += new System.EventHandler(this.FrmDalneVexSetting_Load);
             this.Tab1.ResumeLayout(false);
             this.ResumeLayout(false);

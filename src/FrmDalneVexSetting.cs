@@ -97,6 +97,32 @@ namespace Obsalin
         }
 
 
+        private void FrmDalneVexSetting_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.OK) return;
+
+            AppSettings cfg = Session.Cfg;
+            cfg.Username = this.Username.Text;
+            cfg.Password = (String.IsNullOrEmpty(this.Password.Text)) ? "" : this.Password.Text.EncryptRSA(Module1.SERT("൞൳ഀ", 1883164269));
+
+            cfg.IntervalListMin = ToInt(this.IntervalListMin, cfg.IntervalListMin);
+            cfg.IntervalListMax = ToInt(this.IntervalListMax, cfg.IntervalListMax);
+            cfg.IntervalNextPageMin = ToInt(this.IntervalNextPageMin, cfg.IntervalNextPageMin);
+            cfg.IntervalNextPageMax = ToInt(this.IntervalNextPageMax, cfg.IntervalNextPageMax);
+            cfg.IntervalDetailMin = ToInt(this.IntervalDetailMin, cfg.IntervalDetailMin);
+            cfg.IntervalDetailMax = ToInt(this.IntervalDetailMax, cfg.IntervalDetailMax);
+
+            cfg.FilterUrls = this.FilterUrls.Text;
+        }
+
+        /// <summary>
+        /// The box's whole number, or old when it holds none.
+        /// </summary>
+        private static int ToInt(UITextBox box, int old)
+        {
+            return int.TryParse(box.Text, out int value) ? value : old;
+        }
+
         public void SetCfg(AppSettings cfg)
         {
             this.Username.Text = cfg.Username;
