@@ -184,12 +184,12 @@ namespace Obsalin
 
                 if (!String.IsNullOrEmpty(PhoneFormat.Text) && !String.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var surpass = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("鳼", 1029610708), Module1.SERT("\uE06D", 933093444));
+                    var prefix = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("鳼", 1029610708), Module1.SERT("\uE06D", 933093444));
                     string[] filter = FilterPhoneInitial.Text.Split(Module1.SERT("孆", 1046371197), StringSplitOptions.None);
                     var list = new List<string>();
                     foreach (var item in filter)
                     {
-                        list.Add(surpass + item + Module1.SERT("\uDF48\uDF48", 1800593200));
+                        list.Add(prefix + item + Module1.SERT("\uDF48\uDF48", 1800593200));
                     }
 
                     str = string.Join(Module1.SERT("ᙚᙖ", 189601398), list);

@@ -111,8 +111,8 @@ namespace Obsalin.Tests
         /// <summary>The line SetFilterPhoneInitial builds for the format and initials.</summary>
         private static string InitialLine(string format, params string[] initials)
         {
-            string surpass = StringHelper.GetBetween(format, Module1.SERT("鳼", 1029610708), Module1.SERT("\uE06D", 933093444));
-            return string.Join(Module1.SERT("ᙚᙖ", 189601398), initials.Select(i => surpass + i + Module1.SERT("\uDF48\uDF48", 1800593200)))
+            string prefix = StringHelper.GetBetween(format, Module1.SERT("鳼", 1029610708), Module1.SERT("\uE06D", 933093444));
+            return string.Join(Module1.SERT("ᙚᙖ", 189601398), initials.Select(i => prefix + i + Module1.SERT("\uDF48\uDF48", 1800593200)))
                 + Module1.SERT("巇巉", 2075811305) + BaseConfig<CT>.Current.PhoneInitial;
         }
 
