@@ -167,7 +167,7 @@ namespace Obsalin
             }
         }
 
-        public AppSettings() : base()
+        public AppSettings()
         {
 
             this.Username = "";

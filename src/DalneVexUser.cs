@@ -18,10 +18,6 @@ namespace Obsalin
                 this.userData = value;
             }
         }
-
-        public DalneVexUser() : base()
-        {
-        }
     }
 
     public class DalneVexUserData
@@ -249,10 +245,6 @@ namespace Obsalin
             {
                 this.verificationStatusValue = value;
             }
-        }
-
-        public DalneVexUserData() : base()
-        {
         }
     }
 }
